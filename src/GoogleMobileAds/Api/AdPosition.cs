@@ -1,0 +1,23 @@
+/*
+ * Screen anchors for placing an ad, each with a fixed integer so conversions to and from int stay
+ * stable.
+ */
+#region Using Directives
+
+using GoogleMobileAds;
+
+#endregion
+
+namespace GoogleMobileAds.Api
+{
+    public enum AdPosition
+    {
+        Top = 0,
+        Bottom = 1,
+        TopLeft = 2,
+        TopRight = 3,
+        BottomLeft = 4,
+        BottomRight = 5,
+        Center = 6
+    }
+}
