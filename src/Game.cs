@@ -597,6 +597,7 @@ void AlarmDestroyer(){
 		if (Gaming == true) {
 			// This counts lost rounds. Banner wraps the count back to 0 once it reaches 3.
 			adNomber++;
+			Banner ();
 			MainAudio.Gaming2 = false;
 			StartCoroutine (Loosing ());
 		}

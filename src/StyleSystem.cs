@@ -133,7 +133,7 @@ public class StyleSystem : MonoBehaviour
 
     private void LRHide()
     {
-        if (gameObject.name != "Tstyle")
+        if (gameObject.name != "TStyle")
         {
             // At either end of the range the arrow is hidden, and its click sound is muted once
             // gr1 has reached its target, that is, once the slide has finished.
