@@ -54,11 +54,11 @@ public abstract class SceneTest
     }
 
     /// <summary>Plays a round on the centred style, scores the points and loses to its needle.</summary>
-    protected void LoseRound(int points, string needle = "Игла (3)")
+    protected void LoseRound(int points)
     {
         Run("click Button_play", "wait 0.1");
         for (int i = 0; i < points; i++) Run("touch Ball Counter");
-        Run("touch Ball \"" + needle + "\"");
+        Run("touch Ball \"Игла (3)\"");
     }
 
     /// <summary>Runs host commands and returns what they printed.</summary>
