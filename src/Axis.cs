@@ -58,12 +58,13 @@ public class Axis : MonoBehaviour {
         if (Gaming)
         {
             // At 60 fps the factor is about 0.00025, so speed creeps toward 600 by a tiny share of
-            // the gap each frame.
-            gameSpeed = Mathf.Lerp(gameSpeed, maxGameSpeed, fluency * Time.deltaTime);
+            // the gap each frame; only the axis instance eases it, so that happens once a frame.
+            if (gameObject.name == "Axis") gameSpeed = Mathf.Lerp(gameSpeed, maxGameSpeed, fluency * Time.deltaTime);
             if (!Game.needleStop)
             {
-                // Opposite direction at about a third of the axis speed.
-                plate.transform.Rotate(0, 0, -0.33f * gameSpeed * Time.deltaTime);
+                // Opposite direction at about a third of the axis speed, turned once a frame by the
+                // axis instance alone.
+                if (gameObject.name == "Axis") plate.transform.Rotate(0, 0, -0.33f * gameSpeed * Time.deltaTime);
 
                 switch (gameObject.name)
                 {

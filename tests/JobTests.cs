@@ -109,6 +109,7 @@ public class JobTests : SceneTest
         Assert.False(Get<AudioSource>("Start").isPlaying);
         Assert.Equal("loop3", Get<AudioSource>("Loop").clip.name);
         Assert.True(Get<AudioSource>("Loop").isPlaying);
+        Assert.Equal(-0.33f * Scene.Objects["Axis"].transform.eulerAngles.y, Scene.Objects["Пл_90-е"].transform.eulerAngles.z, 0.1f);
 
         Run("click GameField", "wait 0.2");
         AssertAt(-1.4f, 0.25f, 0, "Ball");
