@@ -214,8 +214,8 @@ public class Game : MonoBehaviour {
 			case "Button_Gexit" :
 			Gaming = false;
 			// Leaving from the pause menu still converts the current round's score into coins and
-			// checks it for a record, just as losing does.
-			ScoreToMoney();
+			// checks it for a record, just as losing does; a round already lost was paid then.
+			if (!needleStop) ScoreToMoney();
 			// This is the same resting spot as in Start and Loosing. Keep all three in step.
 			ball.transform.localPosition = new Vector3(-2.1f, 0.25f, 0f);
 			GameField.GetComponent<BoxCollider2D>().enabled = false;

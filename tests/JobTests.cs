@@ -170,6 +170,11 @@ public class JobTests : SceneTest
         Run("click Button_play", "wait 0.5", "focus off");
         Assert.True(Scene.Objects["PauseField"].activeSelf);
         Assert.True(Get<AudioSource>("Start").isPaused);
+
+        Run("click Button_Gexit", "focus on");
+        LoseRound(3);
+        Run("focus off", "click Button_Gexit", "focus on", "wait 2.1");
+        Assert.Equal("2", TextOf("TMoney"));
     }
 
     [Fact]
