@@ -494,7 +494,7 @@ void AlarmDestroyer(){
 				if(B_Off.transform.position != pos_B_Off){
 				B_Off.transform.position = Vector3.MoveTowards(B_Off.transform.position,pos_B_Off,2 * Time.deltaTime);}}
 	} else {
-		axis.transform.rotation= new Quaternion (0,0,0,0);
+		axis.transform.rotation= new Quaternion (0,0,0,1);
 			if(B_left.transform.position != pos_B_left){
 				B_left.transform.position = Vector3.MoveTowards(B_left.transform.position,pos_B_left,1 * Time.deltaTime);}
 			if(B_right.transform.position != pos_B_right){

@@ -110,9 +110,10 @@ public class LangSystem : MonoBehaviour
     {
         // Each call starts a new request, so Language "POL" reads Languages/POL.json. The table is
         // replaced only after the download finishes, so labels keep the old language for a few
-        // frames.
-        WWW data = new WWW(Application.streamingAssetsPath + "/Languages/" + PlayerPrefs.GetString("Language") + ".json");
+        // frames, and only if that language is still the chosen one.
+        string code = PlayerPrefs.GetString("Language");
+        WWW data = new WWW(Application.streamingAssetsPath + "/Languages/" + code + ".json");
         yield return data;
-        lng = JsonUtility.FromJson<lang>(data.text);
+        if (code == PlayerPrefs.GetString("Language")) lng = JsonUtility.FromJson<lang>(data.text);
     }
 }

@@ -39,6 +39,7 @@ public class StyleSystem : MonoBehaviour
     void Start()
     {
         smoothing = 6f;
+        st = 0;
         // Groups sit 6 units apart, with x = st*6 + 6*(k-3) for group k; for example, st 2 puts
         // gr1 at x 0.
         gr1.transform.position = new Vector3(st * 6 - 12, -3, -2);
@@ -46,7 +47,6 @@ public class StyleSystem : MonoBehaviour
         gr3.transform.position = new Vector3(st * 6, -3, -2);
         gr4.transform.position = new Vector3(st * 6 + 6, -3, -2);
         gr5.transform.position = new Vector3(st * 6 + 12, -3, -2);
-        st = 0;
             kol = 5;
         // For an even count, one side gets one slot fewer: kol 4 gives lhalf 2 and rhalf 1, while
         // kol 5 gives 2 for both.
