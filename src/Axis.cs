@@ -62,13 +62,12 @@ public class Axis : MonoBehaviour {
             if (gameObject.name == "Axis") gameSpeed = Mathf.Lerp(gameSpeed, maxGameSpeed, fluency * Time.deltaTime);
             if (!Game.needleStop)
             {
-                // Opposite direction at about a third of the axis speed, turned once a frame by the
-                // axis instance alone.
-                if (gameObject.name == "Axis") plate.transform.Rotate(0, 0, -0.33f * gameSpeed * Time.deltaTime);
-
                 switch (gameObject.name)
                 {
                     case "Axis":
+                        // Opposite direction at about a third of the axis speed, turned once a frame by
+                        // the axis instance alone.
+                        plate.transform.Rotate(0, 0, -0.33f * gameSpeed * Time.deltaTime);
                         gameObject.transform.Rotate(0, gameSpeed * Time.deltaTime, 0);
                         break;
                     case "Ball":
