@@ -61,7 +61,7 @@ public class Game : MonoBehaviour {
 		GameObject.Find ("Congrats (1)").GetComponent<Text>().text=" ";
 		GameObject.Find ("Congrats (2)").GetComponent<Text>().text=" ";
 		GameObject.Find ("Counter").GetComponent<BoxCollider> ().enabled = false;
-		ball.transform.localPosition = new Vector3 (-2.1f, 0.25f, 0f);
+		ball.transform.localPosition = Axis.ballDest1;
 		// This undoes a time scale of 0 left over from a pause before the scene was reloaded.
 		Time.timeScale = 1f;
 		nd1 = GameObject.Find ("Игла (1)");
@@ -216,8 +216,7 @@ public class Game : MonoBehaviour {
 			// Leaving from the pause menu still converts the current round's score into coins and
 			// checks it for a record, just as losing does; a round already lost was paid then.
 			if (!needleStop) ScoreToMoney();
-			// This is the same resting spot as in Start and Loosing. Keep all three in step.
-			ball.transform.localPosition = new Vector3(-2.1f, 0.25f, 0f);
+			ball.transform.localPosition = Axis.ballDest1;
 			GameField.GetComponent<BoxCollider2D>().enabled = false;
 			GameObject.Find ("Counter").GetComponent<BoxCollider> ().enabled = false;
 			ActualScore.SetActive (false);
@@ -634,7 +633,7 @@ void AlarmDestroyer(){
 		needleStop = false;
 		
 		Gaming = false;
-		ball.transform.localPosition = new Vector3(-2.1f, 0.25f, 0f);
+		ball.transform.localPosition = Axis.ballDest1;
         GameField.GetComponent<BoxCollider2D>().enabled = false;
 		ActualScore.SetActive (false);
 		PauseField.SetActive (false);
