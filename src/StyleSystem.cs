@@ -112,7 +112,7 @@ public class StyleSystem : MonoBehaviour
                 {
                     // Button_left raises st, which shifts every group right and brings
                     // lower-numbered styles to the centre; Button_right lowers it.
-                    if (((st < rhalf) == true))
+                    if (st < rhalf)
                     {
                         st++;
                         break;
@@ -121,7 +121,7 @@ public class StyleSystem : MonoBehaviour
                 }
             case "Button_right":
                 {
-                    if (((st > -lhalf) == true))
+                    if (st > -lhalf)
                     {
                     st--;
                         break;
@@ -137,7 +137,7 @@ public class StyleSystem : MonoBehaviour
         {
             // At either end of the range the arrow is hidden, and its click sound is muted once
             // gr1 has reached its target, that is, once the slide has finished.
-            if (((st == rhalf) == true))
+            if (st == rhalf)
             {
                 Button_left.GetComponent<Renderer>().enabled = false;
                 if (gr1.transform.position == dest1)
@@ -149,7 +149,7 @@ public class StyleSystem : MonoBehaviour
             {
                 Button_left.GetComponent<Renderer>().enabled = true;
             }
-            if (((st == -lhalf) == true))
+            if (st == -lhalf)
             {
                 Button_right.GetComponent<Renderer>().enabled = false;
                 if (gr1.transform.position == dest1)
