@@ -56,19 +56,19 @@ public class Volume : MonoBehaviour
             GameObject.Find("Button_play").GetComponent<AudioSource>().clip = alarm;
         }
 
-        AudioSource test = GetComponent<AudioSource>();
-        test.volume = AudioSlider.value;
+        AudioSource source = GetComponent<AudioSource>();
+        source.volume = AudioSlider.value;
         PlayerPrefs.SetFloat("Volume", AudioSlider.value);
 
         if (vol == true)
         {
-            test.mute = false;
+            source.mute = false;
             GameObject.Find("Start").GetComponent<AudioSource>().mute = false;
             GameObject.Find("Loop").GetComponent<AudioSource>().mute = false;
         }
         else
         {
-            test.mute = true;
+            source.mute = true;
             GameObject.Find("Start").GetComponent<AudioSource>().mute = true;
             GameObject.Find("Loop").GetComponent<AudioSource>().mute = true;
         }
@@ -89,10 +89,9 @@ public class Volume : MonoBehaviour
         }
         else
         {
-            AudioSource another = GetComponent<AudioSource>();
             // Unmutes at once so the confirming click is heard; Update would unmute only on the
             // next frame.
-            another.mute = false;
+            GetComponent<AudioSource>().mute = false;
             click.Play();
             vol = true;
             On.SetActive(true);
