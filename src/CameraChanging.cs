@@ -23,7 +23,7 @@ public class CameraChanging : MonoBehaviour
         Settings4Camera.enabled = false;
         // Disabling the Slider component stops it from reacting to input, so the volume cannot be
         // changed from the main menu view.
-        AudioSlider.GetComponent<Slider>().enabled = false; //отключаем компонент с ползунками 1-ых настроек меню
+        AudioSlider.enabled = false; //отключаем компонент с ползунками 1-ых настроек меню
     }
 
 
@@ -44,7 +44,7 @@ public class CameraChanging : MonoBehaviour
                 Settings1Camera.enabled = true; //вместо нее включается камера настроек 1
                 Settings2Camera.enabled = false;
                 Settings4Camera.enabled = false;
-                AudioSlider.GetComponent<Slider>().enabled = true; //включается компонент с ползунками на камере настроек 1
+                AudioSlider.enabled = true; //включается компонент с ползунками на камере настроек 1
                 break;
 
             case "Button_exit1":
@@ -53,7 +53,7 @@ public class CameraChanging : MonoBehaviour
                 Settings2Camera.enabled = false;
                 Settings3Camera.enabled = false;
                 Settings4Camera.enabled = false;
-                AudioSlider.GetComponent<Slider>().enabled = false;
+                AudioSlider.enabled = false;
                 break;
 
             case "Button_about":
@@ -62,7 +62,7 @@ public class CameraChanging : MonoBehaviour
                 Settings2Camera.enabled = true;
                 Settings3Camera.enabled = false;
                 Settings4Camera.enabled = false;
-                AudioSlider.GetComponent<Slider>().enabled = false;
+                AudioSlider.enabled = false;
                 break;
 
             case "Button_exit2":
@@ -71,7 +71,7 @@ public class CameraChanging : MonoBehaviour
                 Settings2Camera.enabled = false;
                 Settings3Camera.enabled = false;
                 Settings3Camera.enabled = false;
-                AudioSlider.GetComponent<Slider>().enabled = true;
+                AudioSlider.enabled = true;
                 break;
 
             case "Button_garbage":
@@ -80,7 +80,7 @@ public class CameraChanging : MonoBehaviour
                 Settings2Camera.enabled = false;
                 Settings3Camera.enabled = true;
                 Settings4Camera.enabled = false;
-                AudioSlider.GetComponent<Slider>().enabled = false;
+                AudioSlider.enabled = false;
                 break;
 
             case "Button_no":
@@ -89,7 +89,7 @@ public class CameraChanging : MonoBehaviour
                 Settings2Camera.enabled = false;
                 Settings3Camera.enabled = false;
                 Settings4Camera.enabled = false;
-                AudioSlider.GetComponent<Slider>().enabled = true;
+                AudioSlider.enabled = true;
                 break;
 
             // Confirming the clear-data prompt returns to the main menu, while the "no" answer
@@ -100,7 +100,7 @@ public class CameraChanging : MonoBehaviour
                 Settings2Camera.enabled = false;
                 Settings3Camera.enabled = false;
                 Settings4Camera.enabled = false;
-                AudioSlider.GetComponent<Slider>().enabled = false;
+                AudioSlider.enabled = false;
                 break;
 
             case "Button_license":
@@ -109,7 +109,7 @@ public class CameraChanging : MonoBehaviour
                 Settings2Camera.enabled = false;
                 Settings3Camera.enabled = false;
                 Settings4Camera.enabled = true;
-                AudioSlider.GetComponent<Slider>().enabled = false;
+                AudioSlider.enabled = false;
                 break;
 
             // Leaving the licence view returns to the about view rather than to settings, so the
@@ -120,7 +120,7 @@ public class CameraChanging : MonoBehaviour
                 Settings2Camera.enabled = true;
                 Settings3Camera.enabled = false;
                 Settings4Camera.enabled = false;
-                AudioSlider.GetComponent<Slider>().enabled = false;
+                AudioSlider.enabled = false;
                 break;
         }
     }
