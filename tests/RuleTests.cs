@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules that the jobs rest on, at their edges.</summary>
+/// <summary>The rules that the features rest on, at their edges.</summary>
 public class RuleTests : SceneTest
 {
     [Fact]

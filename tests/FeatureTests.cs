@@ -3,8 +3,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One short test a job, played as a player would.</summary>
-public class JobTests : SceneTest
+/// <summary>One short test per feature, played as a player would.</summary>
+public class FeatureTests : SceneTest
 {
     static readonly string[] cameras = { "Main Camera", "Settings1Camera", "Settings2Camera", "Settings3Camera", "Settings4Camera" };
     static readonly string[] menuButtons = { "Button_left", "Button_right", "Button_menu", "Button_play" };
